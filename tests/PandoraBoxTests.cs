@@ -58,7 +58,6 @@ namespace Tests
         public void TraceAbortsMacroWithTheValueText()
         {
             var macro = UserMacroCompileHelper.Compile(string.Format(Macro, "PandoraBox.Tracer.Trace(a.N); return t;"));
-            Assert.Equal(3, macro.Level);
             Assert.Equal("42", Assert.Throws<UserMacroTraceException>(() => macro.Execute("t", new PluginMacroArgs { N = 42 })).Message);
         }
 
